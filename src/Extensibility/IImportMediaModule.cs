@@ -6,7 +6,7 @@ namespace SharedManagedTypes.Extensibility
     /// <summary>
     /// A plug-in that imports media files, grouped by category.
     /// </summary>
-    public interface IImportMediaModule : IFeatureModule
+    public interface IImportMediaModule : IFeatureModule, IImportMediaExtension
     {
         Dictionary<string, string> SupportedFileTypesByCategory { get; }
         bool SupportedDirectlyOnTimeline { get; }
